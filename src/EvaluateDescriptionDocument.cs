@@ -1,16 +1,23 @@
 using System;
 using System.Collections.Generic;
 
-using DevExpress.XtraBars;
-
 namespace CB_Multi_3._3
 {
-    internal class EvaluateDescriptionDocument
+    /// <summary>
+    /// Descriptions of the streams released document by document: the batch placeholders and
+    /// &lt;DocumentCount&gt;, &lt;DocumentNumber&gt; and &lt;PageCount&gt;.
+    /// </summary>
+    internal class EvaluateDescriptionDocument : EvaluateDescriptionBatch
     {
-        internal static readonly EvaluateDescriptionDocument Instance = new EvaluateDescriptionDocument();
-        internal string Evaluate(string description, string batchName, int documentCount, DateTime date, int documentNumber, int pageCount, List<string> indexFields) { throw new NotImplementedException("see issue [descriptions]"); }
-        internal string Normalize(string display) { throw new NotImplementedException("see issue [descriptions]"); }
-        internal string Localize(string stored) { throw new NotImplementedException("see issue [descriptions]"); }
-        internal void UpdateMenu(PopupMenu menu, ItemClickEventHandler handler, List<string> indexFieldLabels) { throw new NotImplementedException("see issue [descriptions]"); }
+        internal static new readonly EvaluateDescriptionDocument Instance = new EvaluateDescriptionDocument();
+        private static readonly string[] s_Names = { "BatchName", "Date", "Time", "DocumentCount", "DocumentNumber", "PageCount" };
+
+        protected override string[] Names => s_Names;
+
+        internal string Evaluate(string description, string batchName, int documentCount, DateTime date, int documentNumber, int pageCount, List<string> indexFields)
+        {
+            return Evaluate(description, indexFields, batchName, date.ToShortDateString(), date.ToLongTimeString(),
+                documentCount.ToString(), documentNumber.ToString(), pageCount.ToString());
+        }
     }
 }

@@ -1,5 +1,3 @@
-using System;
-
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 
@@ -7,6 +5,14 @@ namespace GALRANIA.Common
 {
     public static class EvaluateText
     {
-        public static void UpdateText(TextEdit text, BarItem item) { throw new NotImplementedException("see issue [descriptions]"); }
+        /// <summary>
+        /// Puts the placeholder of the clicked menu item (its Tag) into the text at the caret,
+        /// replacing the selection.
+        /// </summary>
+        public static void UpdateText(TextEdit text, BarItem item)
+        {
+            text.SelectedText = (string)item.Tag;
+            text.Focus();
+        }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using System.Linq;
 
 namespace GALRANIA.Common
 {
@@ -67,14 +68,14 @@ namespace GALRANIA.Common
             {
                 if (value == null)
                     return;
-                var fields = value.Split(';');
-                Enabled = fields[0] == "1";
-                Location = (PopupLocation)int.Parse(fields[1], CultureInfo.InvariantCulture);
-                TopMargin = int.Parse(fields[2], CultureInfo.InvariantCulture);
-                LeftMargin = int.Parse(fields[3], CultureInfo.InvariantCulture);
-                BottomMargin = int.Parse(fields[4], CultureInfo.InvariantCulture);
-                RightMargin = int.Parse(fields[5], CultureInfo.InvariantCulture);
-                MaxLines = int.Parse(fields[6], CultureInfo.InvariantCulture);
+                var fields = value.Split(';').Select(text => int.Parse(text, CultureInfo.InvariantCulture)).ToArray();
+                Enabled = fields[0] == 1;
+                Location = (PopupLocation)fields[1];
+                TopMargin = fields[2];
+                LeftMargin = fields[3];
+                BottomMargin = fields[4];
+                RightMargin = fields[5];
+                MaxLines = fields[6];
             }
         }
 
@@ -84,7 +85,8 @@ namespace GALRANIA.Common
         }
 
         /// <summary>
-        /// The placement of the popup, as ExportProgress.Show reads it.
+        /// What ExportProgress.Show reads: the location, the top, left, bottom and right margins
+        /// and the line count, separated by spaces.
         /// </summary>
         public string CmdLine()
         {

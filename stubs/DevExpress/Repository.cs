@@ -107,6 +107,13 @@ namespace DevExpress.XtraEditors.Repository
             ApplyRange();
         }
 
+        /// <summary>False shows whole numbers only (no decimal places).</summary>
+        public bool IsFloatValue
+        {
+            get { return owner.DecimalPlaces != 0; }
+            set { owner.DecimalPlaces = value ? 2 : 0; }
+        }
+
         public decimal MinValue
         {
             get { return minValue; }
