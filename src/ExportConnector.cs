@@ -572,6 +572,8 @@ namespace CB_Multi_3._3
             m_LicenseData = licenseData;
             // A missing key marks this as the outermost Multi connector in a chain.
             m_TopMostMulti = Utilities.GetKey(m_ReleaseData, StringId + ".TopMost") == null;
+            if (m_TopMostMulti)
+                Utilities.SetKey(m_ReleaseData, StringId + ".TopMost", "");
             m_TopMostProgress = Utilities.GetKey(m_ReleaseData, "CB_Progress") == null;
             if (m_TopMostProgress)
             {

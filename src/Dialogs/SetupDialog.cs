@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.Globalization;
+using System.IO;
 using System.Windows.Forms;
 
 using DevExpress.XtraEditors;
@@ -165,12 +166,16 @@ namespace CB_Multi_3._3.Dialogs
          lstParallel.SelectedIndex = settings.Parallel ? 1 : 0;
          chkProgress.Checked = settings.ProgressSettings.Enabled;
 
-         // We need to copy the connector's settings from the Settings to a temporary cache because the dialog box can cancelled.
+         // The dialog can be cancelled, so it edits copies of the slots (a serialize/deserialize
+         // round trip); only OK puts them into the settings.
          m_Konnector = new KonnectorSettings[10];
          int i = 0;
          while (i < settings.Connector.Length && i < m_Konnector.Length)
          {
-            m_Konnector[i] = settings.Connector[i];
+            var copy = new MemoryStream();
+            settings.Connector[i].Serialize(new GALRANIA.Common.Serializer(copy));
+            copy.Position = 0;
+            m_Konnector[i] = (KonnectorSettings)new KonnectorSettings().Deserialize(new GALRANIA.Common.Deserializer(copy));
             i++;
          }
          while (i < m_Konnector.Length)

@@ -12,6 +12,7 @@ using Xunit;
 
 namespace CB_Multi_3._3.Tests
 {
+    [Collection("TempDirectory")]
     public class DescriptionTests
     {
         private static readonly DateTime Date = new DateTime(2026, 12, 13, 11, 4, 13);
@@ -93,16 +94,20 @@ namespace CB_Multi_3._3.Tests
         }
 
         [Fact]
-        public void ProgressListsTheLatestLinesInOrder()
+        public void AFailedReleaseLeavesTheLatestProgressLinesInOrder()
         {
-            var cmdLine = new ProgressSettings { MaxLines = 3 }.CmdLine();
+            var stream = HostRun.Stream(HostRun.Folder());
+            stream.Description = "\"One \"<DocumentNumber>";
+            var probe = Probe.Stream("P", true);
+            probe.Description = "\"Two\"";
+            var settings = HostRun.Settings(true, stream, probe);
+            settings.ProgressSettings = new ProgressSettings { Enabled = true, MaxLines = 3 };
             try
             {
-                ExportProgress.Show(cmdLine, "Job - Batch001\n1 First");
-                ExportProgress.Show(cmdLine, "Job - Batch001\n2.1 Second");
+                Assert.Equal(1, HostRun.Release(settings, HostRun.Batch("B7", new[] { 1 })));
                 var popup = Application.OpenForms.Cast<Form>().Single(form => form.Name == "ExportProgress");
                 Assert.True(popup.TopMost);
-                Assert.Equal(new[] { "1 First", "Job - Batch001", "2.1 Second" }, popup.Controls[0].Text.Split(new[] { Environment.NewLine }, StringSplitOptions.None));
+                Assert.Equal(new[] { "1 One 1", "Job - B7", "2 Two" }, popup.Controls[0].Text.Split(new[] { Environment.NewLine }, StringSplitOptions.None));
             }
             finally
             {

@@ -78,7 +78,13 @@ namespace CB_Multi_3._3.Tests
                 var document = Path.Combine(batch, (d + 1).ToString("D3"));
                 Directory.CreateDirectory(document);
                 for (var p = 1; p <= pages[d]; p++)
-                    Page(Path.Combine(document, p.ToString("D3") + ".tif"), 21F, 29.7F, 20);
+                {
+                    var file = Path.Combine(document, p.ToString("D3") + ".tif");
+                    if (d + p == 1)
+                        Page(file, 21F, 29.7F, 20);
+                    else
+                        File.Copy(Path.Combine(batch, "001", "001.tif"), file);
+                }
                 if (d < values.Length)
                     File.WriteAllLines(Path.Combine(document, "index.txt"), values[d]);
             }

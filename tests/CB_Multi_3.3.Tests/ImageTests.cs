@@ -45,7 +45,7 @@ namespace CB_Multi_3._3.Tests
                 resolution != 0, resolution, rescale, 3, 60, bw, faintText, cache ?? new BwTiffFile[document.PageCount, 3]);
         }
 
-        private static int DarkPixels(string file)
+        internal static int DarkPixels(string file)
         {
             var bitmap = new Tiff(file).Bitmap;
             var count = 0;
