@@ -149,6 +149,8 @@ namespace KofaxExpress
         /// <summary>Creates the first public non-abstract type of the assembly that implements IReleaseScript2.</summary>
         public static IReleaseScript2 LoadConnector(string assemblyFile)
         {
+            if (!File.Exists(assemblyFile))
+                throw new FileNotFoundException("No plug-in at " + assemblyFile + ".", assemblyFile);
             var assembly = Assembly.LoadFrom(assemblyFile);
             var type = assembly.GetExportedTypes().FirstOrDefault(t => t.IsClass && !t.IsAbstract && typeof(IReleaseScript2).IsAssignableFrom(t));
             if (type == null)
