@@ -44,6 +44,14 @@ namespace GALRANIA.Common
         }
 
         /// <summary>
+        /// The luminance (0 to 255) of pixel x of a 24-bit row, whose bytes are blue, green, red.
+        /// </summary>
+        internal static int Luminance(byte[] row, int x)
+        {
+            return (114 * row[3 * x] + 587 * row[3 * x + 1] + 299 * row[3 * x + 2]) / 1000;
+        }
+
+        /// <summary>
         /// A 1-bit copy of the bitmap, same size and resolution, in which the pixels whose
         /// luminance (0 to 255) is below threshold are black and the others white.
         /// </summary>
@@ -71,9 +79,8 @@ namespace GALRANIA.Common
                     Array.Clear(resultRow, 0, resultRow.Length);
                     for (var x = 0; x < width; x++)
                     {
-                        // rows are blue, green, red; a set bit is white
-                        var luminance = (114 * sourceRow[3 * x] + 587 * sourceRow[3 * x + 1] + 299 * sourceRow[3 * x + 2]) / 1000;
-                        if (threshold <= luminance)
+                        // a set bit is white
+                        if (threshold <= Luminance(sourceRow, x))
                             resultRow[x >> 3] |= (byte)(0x80 >> (x & 7));
                     }
                     Marshal.Copy(resultRow, 0, resultData.Scan0 + y * resultData.Stride, resultRow.Length);

@@ -168,7 +168,7 @@ namespace GALRANIA.Common
                             {
                                 if (gray)
                                 {
-                                    line[x] = (byte)((114 * row[3 * x] + 587 * row[3 * x + 1] + 299 * row[3 * x + 2]) / 1000);
+                                    line[x] = (byte)BitmapExt.Luminance(row, x);
                                 }
                                 else
                                 {
