@@ -171,8 +171,8 @@ namespace CB_Multi_3._3
         {
             ExportConnectorSettings.CreateInstance(stringId, licenseData.SerialNumber, Utilities.LicenseLevel(licenseData));
             ExportConnectorSettings.Instance.Save();
-            var form = new Dialogs.SetupDialog(this, connector, job, releaseData, licenseData);
-            form.ShowDialog();
+            using (var form = new Dialogs.SetupDialog(this, connector, job, releaseData, licenseData))
+                form.ShowDialog();
         }
     }
 }

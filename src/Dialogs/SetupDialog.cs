@@ -300,8 +300,8 @@ namespace CB_Multi_3._3.Dialogs
          settings.MinimumCm = MinimumCm;
          settings.MaximumCm = MaximumCm;
          settings.OfResolution = chkResolution.Checked;
-         // The resolution combo is editable, so its text must parse as an integer here.
-         settings.Resolution = Convert.ToInt32(lstResolution.Text);
+         // The resolution combo is editable; text that is not a whole number keeps the stored resolution.
+         settings.Resolution = int.TryParse(lstResolution.Text, out int resolution) ? resolution : settings.Resolution;
          settings.Rescale = chkScale.Checked;
          settings.Scale = lstScale.SelectedIndex;
          settings.Quality = Convert.ToInt32(txtQuality.Value);

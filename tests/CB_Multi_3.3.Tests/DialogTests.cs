@@ -137,6 +137,24 @@ namespace CB_Multi_3._3.Tests
         }
 
         [Fact]
+        public void AResolutionThatIsNoNumberKeepsTheStoredOneWhenTheStreamChanges()
+        {
+            var settings = HostRun.Settings(false, HostRun.Stream("out"));
+            Run(settings, dialog =>
+            {
+                var current = Find<ComboBox>(dialog, "lstCurrent");
+                Find<CheckBox>(dialog, "chkResolution").Checked = true;
+                Find<ComboBox>(dialog, "lstResolution").Text = "abc";
+                current.SelectedIndex = 1;
+                current.SelectedIndex = 0;
+                Assert.Equal("200", Find<ComboBox>(dialog, "lstResolution").Text);
+                Click(dialog, "btnOK");
+            });
+            Assert.True(settings.Connector[0].OfResolution);
+            Assert.Equal(200, settings.Connector[0].Resolution);
+        }
+
+        [Fact]
         public void ANestedMultiExportInheritsTheProgressAndItsSetupStays()
         {
             var settings = HostRun.Settings(false, HostRun.Stream("out"));
