@@ -12,10 +12,7 @@ using CB_ProductInfo;
 
 namespace CB_Multi_3._3
 {
-    // ReSharper disable once InconsistentNaming
-#pragma warning disable S101 // Types should be named in PascalCase
     public class ExportConnector : IReleaseScript2, ICbProductInfo
-#pragma warning restore S101 // Types should be named in PascalCase
     {
         #region Constants
 
@@ -86,7 +83,7 @@ namespace CB_Multi_3._3
         }
         public bool IsSupported(ReleaseMode mode)
         {
-            return mode == ((IReleaseScript)this).WorkingMode;
+            return mode == WorkingMode;
         }
         public void DeserializeSettings(Stream input)
         {
@@ -155,16 +152,15 @@ namespace CB_Multi_3._3
         public void Release(IDocument nullFieldDocument)
         {
             IDocument doc = new NoNullFieldDocument(nullFieldDocument);
-            IDocument stampedDoc;
+            IDocument document;
             if (!m_Activated)
             {
-                stampedDoc = new StampedDocument(doc);
+                document = new StampedDocument(doc);
             }
             else
             {
-                stampedDoc = doc;
+                document = doc;
             }
-            IDocument document = stampedDoc;
             // One cache of converted black-and-white pages is shared by every connector for this
             // document, indexed by page and faint-text level, so a page is converted only once per
             // level.
@@ -190,7 +186,7 @@ namespace CB_Multi_3._3
                         // commas so that "1, 12" matches 1 and 12 but not 2.
                         if (m_Settings.UseList && !(',' + document.GetIndexDataValue(m_Settings.ListField).Replace(" ", "").Trim(',') + ',').Contains("," + m_ExporterNumber[i] + ","))
                             continue;
-                        var c = m_Exporter[i];
+                        var connector = m_Exporter[i];
                         // The list is built on first use and kept for the whole release, so a
                         // Field selection is read from the first document that reaches this
                         // connector and then reused for every later document.
@@ -198,13 +194,13 @@ namespace CB_Multi_3._3
                             m_DocumentsList = new string[m_Exporter.Length];
                         if (m_DocumentsList[i] == null)
                         {
-                            switch (c.DocumentSelection)
+                            switch (connector.DocumentSelection)
                             {
                                 case Selection.List:
-                                    m_DocumentsList[i] = c.DocumentsList;
+                                    m_DocumentsList[i] = connector.DocumentsList;
                                     break;
                                 case Selection.Field:
-                                    m_DocumentsList[i] = document.GetIndexDataValue(c.DocumentsField);
+                                    m_DocumentsList[i] = document.GetIndexDataValue(connector.DocumentsField);
                                     break;
                             }
                         }
@@ -219,8 +215,8 @@ namespace CB_Multi_3._3
                             }
                             catch (InvalidListException) { }
                         }
-                        var selection = new SelectionDocument(m_PdfConverter, document, c.ImageSelection == Selection.All ? "" : c.ImageList,
-                            c.OfSize, c.MinimumCm, c.MaximumCm, c.OfResolution, c.Resolution, c.Rescale, c.Scale, c.Quality, Utilities.ExpressVer() == "3.1" && c.ConvertToBw, c.FaintText, tempMultiBwFiles);
+                        var selection = new SelectionDocument(m_PdfConverter, document, connector.ImageSelection == Selection.All ? "" : connector.ImageList,
+                            connector.OfSize, connector.MinimumCm, connector.MaximumCm, connector.OfResolution, connector.Resolution, connector.Rescale, connector.Scale, connector.Quality, Utilities.ExpressVer() == "3.1" && connector.ConvertToBw, connector.FaintText, tempMultiBwFiles);
                         if (0 < selection.PageCount)
                         {
                             var progressLevel = currentLevel == null ? string.Empty : currentLevel + ".";
@@ -228,17 +224,16 @@ namespace CB_Multi_3._3
                             Utilities.SetKey(m_ReleaseData, "CB_Progress.Level", progressLevel);
                             if (m_Settings.ProgressSettings.Enabled)
                             {
-                                var c1 = selection;
                                 var indexFields = new List<string>();
                                 for (var j = 0; j < m_Batch.IndexFieldCount; j++)
                                 {
-                                    indexFields.Add(c1.GetIndexDataValue(j));
+                                    indexFields.Add(selection.GetIndexDataValue(j));
                                 }
                                 var description = EvaluateDescriptionDocument.Instance.Evaluate(m_Exporter[i].Description, m_Batch.Name,
                                                                             m_Batch.DocumentCount,
                                                                             DateTime.Now,
-                                                                            c1.Number,
-                                                                            c1.PageCount,
+                                                                            selection.Number,
+                                                                            selection.PageCount,
                                                                             indexFields);
                                 ExportProgress.Show(m_Settings.ProgressSettings.CmdLine(),
                                     (string)Utilities.GetProperty(m_Job, "Name") + " - " + m_Batch.Name + "\n" +
@@ -272,18 +267,18 @@ namespace CB_Multi_3._3
                                 continue;
                             if (m_Settings.UseList && !(',' + document.GetIndexDataValue(m_Settings.ListField).Replace(" ", "").Trim(',') + ',').Contains("," + m_ExporterNumber[i] + ","))
                                 continue;
-                            var c = m_Exporter[i];
+                            var connector = m_Exporter[i];
                             if (m_DocumentsList == null)
                                 m_DocumentsList = new string[m_Exporter.Length];
                             if (m_DocumentsList[i] == null)
                             {
-                                switch (c.DocumentSelection)
+                                switch (connector.DocumentSelection)
                                 {
                                     case Selection.List:
-                                        m_DocumentsList[i] = c.DocumentsList;
+                                        m_DocumentsList[i] = connector.DocumentsList;
                                         break;
                                     case Selection.Field:
-                                        m_DocumentsList[i] = document.GetIndexDataValue(c.DocumentsField);
+                                        m_DocumentsList[i] = document.GetIndexDataValue(connector.DocumentsField);
                                         break;
                                 }
                             }
@@ -296,8 +291,8 @@ namespace CB_Multi_3._3
                                 }
                                 catch (InvalidListException) { }
                             }
-                            exportedDocuments[i] = new SelectionDocument(m_PdfConverter, document, c.ImageSelection == Selection.All ? "" : c.ImageList,
-                                c.OfSize, c.MinimumCm, c.MaximumCm, c.OfResolution, c.Resolution, c.Rescale, c.Scale, c.Quality, Utilities.ExpressVer() == "3.1" && c.ConvertToBw, c.FaintText, tempMultiBwFiles);
+                            exportedDocuments[i] = new SelectionDocument(m_PdfConverter, document, connector.ImageSelection == Selection.All ? "" : connector.ImageList,
+                                connector.OfSize, connector.MinimumCm, connector.MaximumCm, connector.OfResolution, connector.Resolution, connector.Rescale, connector.Scale, connector.Quality, Utilities.ExpressVer() == "3.1" && connector.ConvertToBw, connector.FaintText, tempMultiBwFiles);
                             if (0 < exportedDocuments[i].PageCount)
                             {
                                 var progressLevel = currentLevel == null ? string.Empty : currentLevel + ".";
@@ -305,18 +300,18 @@ namespace CB_Multi_3._3
                                 Utilities.SetKey(m_ReleaseData, "CB_Progress.Level", progressLevel);
                                 if (m_Settings.ProgressSettings.Enabled)
                                 {
-                                    var c1 = exportedDocuments[i];
+                                    var exportedDocument = exportedDocuments[i];
                                     var indexFields = new List<string>();
                                     for (var j = 0; j < m_Batch.IndexFieldCount; j++)
                                     {
-                                        indexFields.Add(c1.GetIndexDataValue(j));
+                                        indexFields.Add(exportedDocument.GetIndexDataValue(j));
                                     }
                                     var description = EvaluateDescriptionDocument.Instance.Evaluate(m_Exporter[i].Description,
                                                                                 m_Batch.Name,
                                                                                 m_BatchDocumentCount,
                                                                                 DateTime.Now,
-                                                                                c1.Number,
-                                                                                c1.PageCount,
+                                                                                exportedDocument.Number,
+                                                                                exportedDocument.PageCount,
                                                                                 indexFields);
                                     ExportProgress.Show(m_Settings.ProgressSettings.CmdLine(),
                                         (string)Utilities.GetProperty(m_Job, "Name") + " - " + m_Batch.Name + "\n" +
@@ -330,10 +325,10 @@ namespace CB_Multi_3._3
                         {
                             if (executed[i])
                             {
-                                var doci = exportedDocuments[i];
-                                for (var j = 1; j <= doci.PageCount; j++)
+                                var exportedDocument = exportedDocuments[i];
+                                for (var j = 1; j <= exportedDocument.PageCount; j++)
                                 {
-                                    m_SubConnector[i].Release(doci.GetPage(j));
+                                    m_SubConnector[i].Release(exportedDocument.GetPage(j));
                                 }
                             }
                             Utilities.SetKey(m_ReleaseData, "CB_Progress.Level", currentLevel);
@@ -468,9 +463,8 @@ namespace CB_Multi_3._3
                             Utilities.SetKey(m_ReleaseData, "CB_Progress.Level", progressLevel);
                             if (m_Settings.ProgressSettings.Enabled)
                             {
-                                var c1 = exporter.Batch;
                                 var indexFields = new List<string>();
-                                if (c1.DocumentCount == 0)
+                                if (exporter.Batch.DocumentCount == 0)
                                 {
                                     for (var j = 0; j < m_Batch.IndexFieldCount; j++)
                                     {
@@ -479,7 +473,7 @@ namespace CB_Multi_3._3
                                 }
                                 else
                                 {
-                                    IDocument doc = new NoNullFieldDocument(c1.GetDocument(1));
+                                    IDocument doc = new NoNullFieldDocument(exporter.Batch.GetDocument(1));
                                     for (var j = 0; j < m_Batch.IndexFieldCount; j++)
                                     {
                                         indexFields.Add(doc.GetIndexDataValue(j));
@@ -532,25 +526,25 @@ namespace CB_Multi_3._3
             // enabled ones keep numbers 1 and 3.
             if (m_Settings.Parallel)
             {
-                var u = 0;
+                var enabled = 0;
                 foreach (var connector in m_Settings.Connector)
                 {
                     if (connector.Enabled)
-                        u++;
+                        enabled++;
                 }
-                m_ExporterNumber = new int[u];
-                m_Exporter = new KonnectorSettings[u];
+                m_ExporterNumber = new int[enabled];
+                m_Exporter = new KonnectorSettings[enabled];
                 m_DocumentsList = null;
-                u = 0;
-                var j = 0;
+                enabled = 0;
+                var number = 0;
                 foreach (var connector in m_Settings.Connector)
                 {
-                    j++;
+                    number++;
                     if (!connector.Enabled)
                         continue;
-                    m_ExporterNumber[u] = j;
-                    m_Exporter[u] = connector;
-                    u++;
+                    m_ExporterNumber[enabled] = number;
+                    m_Exporter[enabled] = connector;
+                    enabled++;
                 }
                 m_SubConnector = new IReleaseScript2[m_Exporter.Length];
                 m_Exporters = new IList<IExporter>[m_Exporter.Length];
@@ -696,27 +690,27 @@ namespace CB_Multi_3._3
                 for (var i = batch.FirstDocumentNumber; i <= batch.LastDocumentNumber; i++)
                 {
                     var document = batch.GetDocument(i);
-                    var s = document.GetIndexDataValue(indexFieldName);
-                    Batch tbatch = null;
+                    var fieldValue = document.GetIndexDataValue(indexFieldName);
+                    Batch splitBatch = null;
                     foreach (var branch in batches)
                     {
-                        if (s != branch.Name) continue;
-                        tbatch = branch;
+                        if (fieldValue != branch.Name) continue;
+                        splitBatch = branch;
                         break;
                     }
-                    if (tbatch == null)
+                    if (splitBatch == null)
                     {
-                        tbatch = new Batch(exporter.Batch, s);
-                        batches.Add(tbatch);
+                        splitBatch = new Batch(exporter.Batch, fieldValue);
+                        batches.Add(splitBatch);
                     }
-                    tbatch.AppendDocument(document);
+                    splitBatch.AppendDocument(document);
                 }
             }
             var connector = exporter.Connector.Connector;
             IReleaseScript2 subconnector = null;
             object releaseHandle = null;
             var inRelease = false;
-            object batchHanlde = null;
+            object batchHandle = null;
             var inBatch = false;
             IBatch currentBatch = null;
             try
@@ -731,7 +725,7 @@ namespace CB_Multi_3._3
                     subconnector.CustomizeSettings(exporters, m_Job, m_LicenseData);
                     releaseHandle = subconnector.StartRelease(exporters, m_IndexFields, m_ReleaseData, m_LicenseData);
                     inRelease = true;
-                    batchHanlde = subconnector.StartBatch(batch);
+                    batchHandle = subconnector.StartBatch(batch);
                     inBatch = true;
                     for (var i = batch.FirstDocumentNumber; i <= batch.LastDocumentNumber; i++)
                     {
@@ -761,7 +755,7 @@ namespace CB_Multi_3._3
                     // The flags are cleared before the normal End calls, so an End call that
                     // throws is not repeated with kFail in the finally block.
                     inBatch = false;
-                    subconnector.EndBatch(batch, batchHanlde, ReleaseResult.kSuccess);
+                    subconnector.EndBatch(batch, batchHandle, ReleaseResult.kSuccess);
                     inRelease = false;
                     subconnector.EndRelease(releaseHandle, ReleaseResult.kSuccess);
                 }
@@ -776,7 +770,7 @@ namespace CB_Multi_3._3
                     {
                         if (inBatch)
                         {
-                            subconnector.EndBatch(currentBatch, batchHanlde, ReleaseResult.kFail);
+                            subconnector.EndBatch(currentBatch, batchHandle, ReleaseResult.kFail);
                         }
                     }
                     finally
@@ -792,7 +786,7 @@ namespace CB_Multi_3._3
         public IDictionary<string, string[]> ProductInfos(IDictionary<string, string[]> parameters)
         {
             IDictionary<string, string[]> result = new Dictionary<string, string[]>();
-            result.Add("GALRANIA.Id", new[] { "0", ((IReleaseScript)this).Id.ToString(), ((IReleaseScript)this).Name, StringId, Assembly.GetAssembly(GetType()).GetName().Version.ToString(), "Kofax Express,Export Connectors", "Kofax Express,3.3" });
+            result.Add("GALRANIA.Id", new[] { "0", Id.ToString(), Name, StringId, Assembly.GetAssembly(GetType()).GetName().Version.ToString(), "Kofax Express,Export Connectors", "Kofax Express,3.3" });
             result.Add("GALRANIA.Exp.Bin", new[] { "CB_Multi_Ex_3.3.exe", "CB_Multi_Lib_3.3.dll" });
             result.Add("GALRANIA.Exp.Bin.DelIfLast", new[] { "CB_ProductInfo.dll", "CB_Progress_3.3.exe" });
             return result;
