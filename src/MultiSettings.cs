@@ -46,10 +46,10 @@ namespace CB_Multi_3._3
                         // remaining slots up to ten are filled with disabled targets. A count
                         // above 10 throws when indexing, and the catch then replaces everything
                         // with defaults.
-                        int hi = reader.ReadInt32();
-                        for (int i = 0; i < hi; i += 1)
+                        int count0 = reader.ReadInt32();
+                        for (int i = 0; i < count0; i += 1)
                             Connector[i] = (KonnectorSettings) new KonnectorSettings().Deserialize(reader);
-                        for (int i = hi; i < Connector.Length; i += 1)
+                        for (int i = count0; i < Connector.Length; i += 1)
                             Connector[i] = new KonnectorSettings(new Connector(new Guid("{9AC3FD0C-5753-42fc-907A-587948AC9585}")), false);
                         break;
                     case 1:
@@ -58,10 +58,10 @@ namespace CB_Multi_3._3
                         Parallel = false;
                         ProgressSettings.Enabled = false;
                         Connector = new KonnectorSettings[10];
-                        int hx = reader.ReadInt32();
-                        for (int i = 0; i < hx; i += 1)
+                        int count1 = reader.ReadInt32();
+                        for (int i = 0; i < count1; i += 1)
                             Connector[i] = (KonnectorSettings) new KonnectorSettings().Deserialize(reader);
-                        for (int i = hx; i < Connector.Length; i += 1)
+                        for (int i = count1; i < Connector.Length; i += 1)
                             Connector[i] = new KonnectorSettings(new Connector(new Guid("{9AC3FD0C-5753-42fc-907A-587948AC9585}")), false);
                         break;
                     case 2:
@@ -70,10 +70,10 @@ namespace CB_Multi_3._3
                         Parallel = reader.ReadBoolean();
                         ProgressSettings.Enabled = false;
                         Connector = new KonnectorSettings[10];
-                        int hy = reader.ReadInt32();
-                        for (int i = 0; i < hy; i += 1)
+                        int count2 = reader.ReadInt32();
+                        for (int i = 0; i < count2; i += 1)
                             Connector[i] = (KonnectorSettings) new KonnectorSettings().Deserialize(reader);
-                        for (int i = hy; i < Connector.Length; i += 1)
+                        for (int i = count2; i < Connector.Length; i += 1)
                             Connector[i] = new KonnectorSettings(new Connector(new Guid("{9AC3FD0C-5753-42fc-907A-587948AC9585}")), false);
                         break;
                     case 3:
@@ -82,10 +82,10 @@ namespace CB_Multi_3._3
                         Parallel = reader.ReadBoolean();
                         ProgressSettings.Enabled = reader.ReadBoolean();
                         Connector = new KonnectorSettings[10];
-                        int hz = reader.ReadInt32();
-                        for (int i = 0; i < hz; i += 1)
+                        int count3 = reader.ReadInt32();
+                        for (int i = 0; i < count3; i += 1)
                             Connector[i] = (KonnectorSettings) new KonnectorSettings().Deserialize(reader);
-                        for (int i = hz; i < Connector.Length; i += 1)
+                        for (int i = count3; i < Connector.Length; i += 1)
                             Connector[i] = new KonnectorSettings(new Connector(new Guid("{9AC3FD0C-5753-42fc-907A-587948AC9585}")), false);
                         break;
                     case 4:
@@ -102,10 +102,10 @@ namespace CB_Multi_3._3
                         ProgressSettings.RightMargin = reader.ReadInt32();
                         ProgressSettings.MaxLines = reader.ReadInt32();
                         Connector = new KonnectorSettings[10];
-                        int hj = reader.ReadInt32();
-                        for (int i = 0; i < hj; i += 1)
+                        int count4 = reader.ReadInt32();
+                        for (int i = 0; i < count4; i += 1)
                             Connector[i] = (KonnectorSettings) new KonnectorSettings().Deserialize(reader);
-                        for (int i = hj; i < Connector.Length; i += 1)
+                        for (int i = count4; i < Connector.Length; i += 1)
                             Connector[i] = new KonnectorSettings(new Connector(new Guid("{9AC3FD0C-5753-42fc-907A-587948AC9585}")), false);
                         break;
                     case 5:
@@ -114,10 +114,10 @@ namespace CB_Multi_3._3
                         Parallel = reader.ReadBoolean();
                         ProgressSettings = new ProgressSettings(reader);
                         Connector = new KonnectorSettings[10];
-                        int hk = reader.ReadInt32();
-                        for (int i = 0; i < hk; i += 1)
+                        int count5 = reader.ReadInt32();
+                        for (int i = 0; i < count5; i += 1)
                             Connector[i] = (KonnectorSettings) new KonnectorSettings().Deserialize(reader);
-                        for (int i = hk; i < Connector.Length; i += 1)
+                        for (int i = count5; i < Connector.Length; i += 1)
                             Connector[i] = new KonnectorSettings(new Connector(new Guid("{9AC3FD0C-5753-42fc-907A-587948AC9585}")), false);
                         break;
                     // Handled by the catch below in the same way as a failed read.
