@@ -70,7 +70,7 @@ namespace CB_Multi_3._3
                         if (accept)
                         {
                             var fileName = page.OutputFileName;
-                            var pageNumberM = page.Number - 1;
+                            var pageIndex = page.Number - 1;
 
                             // Rescaling takes precedence: when both rescale and black-and-white
                             // are set, only rescaling happens.
@@ -94,11 +94,11 @@ namespace CB_Multi_3._3
                                 // zero-based page number and faint-text level. Each page is
                                 // converted once per level across calls that pass the same array.
                                 // Its bounds must cover the page count and faintText.
-                                if (bwTiffFiles[pageNumberM, faintText] is null)
+                                if (bwTiffFiles[pageIndex, faintText] is null)
                                 {
-                                    bwTiffFiles[pageNumberM, faintText] = new BwTiffFile(pdfConverter, page, faintText);
+                                    bwTiffFiles[pageIndex, faintText] = new BwTiffFile(pdfConverter, page, faintText);
                                 }
-                                fileName = bwTiffFiles[pageNumberM, faintText].FileName;
+                                fileName = bwTiffFiles[pageIndex, faintText].FileName;
                             }
 
                             m_Page.Add(new Page(page.Number, page.SheetNumber, page.CreationDateTime, fileName, PageProperties(page)));
@@ -108,12 +108,10 @@ namespace CB_Multi_3._3
             }
             else
             {
-                m_Page = new List<Page>();
                 for (var pageNumber = 1; pageNumber <= document.PageCount; pageNumber += 1)
                 {
                     var page = document.GetPage(pageNumber);
-                    var fileName = page.OutputFileName;
-                    m_Page.Add(new Page(page.Number, page.SheetNumber, page.CreationDateTime, fileName, PageProperties(page)));
+                    m_Page.Add(new Page(page.Number, page.SheetNumber, page.CreationDateTime, page.OutputFileName, PageProperties(page)));
                 }
             }
 
@@ -121,7 +119,7 @@ namespace CB_Multi_3._3
             // The source page numbers are not kept.
             for (var pageNumber = 1; pageNumber <= m_Page.Count; pageNumber += 1)
             {
-                m_Page[index: pageNumber - 1].Number = pageNumber;
+                m_Page[pageNumber - 1].Number = pageNumber;
             }
         }
 
@@ -163,7 +161,7 @@ namespace CB_Multi_3._3
         /// </summary>
         public IPage GetPage(int pageNumber)
         {
-            return m_Page[index: pageNumber - 1];
+            return m_Page[pageNumber - 1];
         }
     }
 }
