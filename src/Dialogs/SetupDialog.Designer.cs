@@ -90,7 +90,7 @@ namespace CB_Multi_3._3.Dialogs
          this.chkUseList = new DevExpress.XtraEditors.CheckEdit();
          this.tipList = new DevExpress.XtraEditors.PictureEdit();
          this.lstListField = new DevExpress.XtraEditors.ComboBoxEdit();
-         this.txtParallel = new DevExpress.XtraEditors.LabelControl();
+         this.lblParallel = new DevExpress.XtraEditors.LabelControl();
          this.lstParallel = new DevExpress.XtraEditors.ComboBoxEdit();
          this.popupMenuSettings = new DevExpress.XtraBars.PopupMenu(this.components);
          this.mnuCopyStream = new DevExpress.XtraBars.BarButtonItem();
@@ -889,13 +889,13 @@ namespace CB_Multi_3._3.Dialogs
          this.lstListField.Size = new System.Drawing.Size(421, 20);
          this.lstListField.TabIndex = 2;
          // 
-         // txtParallel
+         // lblParallel
          // 
-         this.txtParallel.Location = new System.Drawing.Point(185, 37);
-         this.txtParallel.Name = "txtParallel";
-         this.txtParallel.Size = new System.Drawing.Size(75, 13);
-         this.txtParallel.TabIndex = 3;
-         this.txtParallel.Text = "Export method:";
+         this.lblParallel.Location = new System.Drawing.Point(185, 37);
+         this.lblParallel.Name = "lblParallel";
+         this.lblParallel.Size = new System.Drawing.Size(75, 13);
+         this.lblParallel.TabIndex = 3;
+         this.lblParallel.Text = "Export method:";
          // 
          // lstParallel
          // 
@@ -1291,7 +1291,7 @@ namespace CB_Multi_3._3.Dialogs
          this.Controls.Add(this.btnDescriptionSetup);
          this.Controls.Add(this.btnSettings);
          this.Controls.Add(this.lstParallel);
-         this.Controls.Add(this.txtParallel);
+         this.Controls.Add(this.lblParallel);
          this.Controls.Add(this.lstListField);
          this.Controls.Add(this.tipList);
          this.Controls.Add(this.chkEnabled);
@@ -1422,7 +1422,7 @@ namespace CB_Multi_3._3.Dialogs
       private DevExpress.XtraEditors.RadioGroup radDocuments;
       private DevExpress.XtraEditors.ComboBoxEdit lstDocumentsField;
       private DevExpress.XtraEditors.PictureEdit tipDocumentsField;
-      private DevExpress.XtraEditors.LabelControl txtParallel;
+      private DevExpress.XtraEditors.LabelControl lblParallel;
       private DevExpress.XtraEditors.ComboBoxEdit lstParallel;
       private DevExpress.XtraBars.PopupMenu popupMenuSettings;
       private DevExpress.XtraBars.BarButtonItem mnuCopyStream;

@@ -334,13 +334,12 @@ namespace CB_Multi_3._3.Dialogs
 
       private void chkResolution_CheckedChanged(object sender, EventArgs e)
       {
-         bool check = ((CheckEdit)sender).Checked;
-         lstResolution.Enabled = check;
+         lstResolution.Enabled = ((CheckEdit)sender).Checked;
       }
 
       private void btnConnectorSetup_Click(object sender, EventArgs e)
       {
-         // Pass m_Progress through the data dictionnary
+         // Pass m_Settings.ProgressSettings through the release data
          GALRANIA.Common.Utilities.SetKey(m_ReleaseData, "CB_Progress.Settings", m_Settings.ProgressSettings.ToString());
 
          IList<IExporter> exporter = GALRANIA.Common.Utilities.DeserializeExporters(m_Konnector[lstCurrent.SelectedIndex].Connector.ExporterSettings);
@@ -474,9 +473,8 @@ namespace CB_Multi_3._3.Dialogs
       private void btnSettings_Click(object sender, EventArgs e)
       {
          // The menu opens just below the button, at its bottom-left corner.
-         var verticalOffset = btnSettings.Height;
          Point menuPosition = btnSettings.Location;
-         menuPosition.Offset(0, verticalOffset);
+         menuPosition.Offset(0, btnSettings.Height);
          popupMenuSettings.ShowPopup(PointToScreen(menuPosition));
       }
 
